@@ -1,0 +1,24 @@
+using System;
+using Xamarin.Forms;
+using Android.App;
+using System.Collections.Generic;
+
+namespace ValreLix
+{
+	public class GarreviaListView : ListView
+	{
+		public GarreviaListView(List<GarreviaItem> data)
+		{
+			ItemsSource = data;
+			VerticalOptions = LayoutOptions.FillAndExpand;
+			BackgroundColor = Color.Transparent;
+			SeparatorColor = Color.FromHex ("D3D3D3"); // gris clair
+			IsPullToRefreshEnabled = true;
+
+			ItemTemplate = new DataTemplate(typeof(TemplateListView));
+
+			RowHeight = (int)Math.Ceiling (Constants.ROW_HEIGHT*App.Density);
+
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using Xamarin.Forms;
+using Android.App;
+using System.Collections.Generic;
+
+namespace ValreLix
+{
+	class VideoYTListView : ListView
+	{
+		public VideoYTListView(List<VideoItem> data)
+		{
+			ItemsSource = data;
+			VerticalOptions = LayoutOptions.FillAndExpand;
+			BackgroundColor = Color.Transparent;
+			SeparatorColor = Color.FromHex ("D3D3D3"); // gris clair
+
+			RowHeight = (int)Math.Ceiling (Constants.ROW_HEIGHT*App.Density);
+
+			ItemTemplate = new DataTemplate(typeof(TemplateListView));
+
+			HeightRequest = RowHeight * data.Count;
+
+		}
+	}
+}
