@@ -24,7 +24,9 @@ namespace ValreLix {
 			this.Url = url;
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soap.vendor.example/IphoneToutsur/newsList", RequestNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", ResponseNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        // newsList and nnewsList (unused) get their own response element names: the client's constructor rejects
+        // three methods sharing newsListResponse, which stays nnewsListFLR's.
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soap.vendor.example/IphoneToutsur/newsList", RequestNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", ResponseElementName="newsListResponse_newsList", ResponseNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("code_erreur", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int newsList([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] newsListRequest newsListRequest, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] out string description_erreur, [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] [System.Xml.Serialization.XmlArrayItemAttribute("item", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)] out newsListReturn[] newsListReturn) {
             object[] results = this.Invoke("newsList", new object[] {
@@ -46,7 +48,7 @@ namespace ValreLix {
             return ((int)(results[0]));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soap.vendor.example/IphoneToutsur/nnewsList", RequestNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", ResponseElementName="newsListResponse", ResponseNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soap.vendor.example/IphoneToutsur/nnewsList", RequestNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", ResponseElementName="newsListResponse_nnewsList", ResponseNamespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("code_erreur", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int nnewsList([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] nnewsListRequest nnewsListRequest, [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] out string description_erreur, [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] [System.Xml.Serialization.XmlArrayItemAttribute("item", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)] out newsListReturn[] newsListReturn) {
             object[] results = this.Invoke("nnewsList", new object[] {
@@ -287,6 +289,155 @@ namespace ValreLix {
             getPubReturn = ((getPubReturn[])(results[2]));
             return ((int)(results[0]));
         }
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class nnewsListRequestFLR {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string site;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int nbarticle;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string device;
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class infoRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class infoReturn {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string info;
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class pubRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class pubReturn {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string chemin_image;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string chemin_image_tablette;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string lien;
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class newsListRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class nnewsListRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getUneRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getInterviewRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getDossierRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getOutilsRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class newsPlusLusListRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class siteListRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class siteListReturn {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getPubRequest {
+    }
+
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://soap.vendor.example/IphoneToutsur/IphoneToutsur")]
+    public class getPubReturn {
     }
 }
 

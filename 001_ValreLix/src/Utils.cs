@@ -173,6 +173,30 @@ namespace ValreLix
 			return imageSource;		
 		}
 
+		/// <summary>
+		/// Tells the push server about this device's token and whether alerts are on. Runs on a
+		/// bare thread, so a network failure is written to the console, not thrown.
+		/// </summary>
+		public static void RegisterToken(string token)
+		{
+			// The device has no token yet: there is nothing to register.
+			if (String.IsNullOrEmpty(token))
+			{
+				return;
+			}
+			try
+			{
+				var request = WebRequest.Create(Constants.URL_PUSH + Uri.EscapeDataString(token) + "&push=" + (Settings.pushSettings ? "1" : "0"));
+				using (var response = (HttpWebResponse)request.GetResponse())
+				{
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine("Exception RegisterToken: " + ex.Message);
+			}
+		}
+
 		public static GarreviaPubItem getGarreviaPub()
 		{
 			IphoneToutsur service = new IphoneToutsur();

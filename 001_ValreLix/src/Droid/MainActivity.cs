@@ -45,9 +45,11 @@ namespace ValreLix.Droid
             base.OnCreate(bundle);
             // When the intent has no OPEN_FROM_NOTIF extra, the flag reads true.
             App.OpenedFromPush = this.Intent.GetBooleanExtra("OPEN_FROM_NOTIF", true);
+            App.Site = this.Intent.GetStringExtra("site");
             // Forms must be initialised before Forms.Context is read below and before
             // LoadApplication.
             global::Xamarin.Forms.Forms.Init(this, bundle);
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Init(this, bundle);
             ShareImplementation.Init();
 
             double d, width, height, inchWidth, inchHeight;

@@ -142,5 +142,42 @@ namespace Com.Quantcast.Measurement.Service
 			} finally {
 			}
 		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.quantcast.measurement.service']/class[@name='QuantcastClient']/method[@name='activityStart' and count(parameter)=4 and parameter[1][@type='android.content.Context'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.lang.String[]']]"
+		[Register ("activityStart", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;[Ljava/lang/String;)V", "")]
+		public static void ActivityStart (Context context, string apiKey, string userId, string[] labels)
+		{
+			if (id_activityStart_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_arrayLjava_lang_String_ == IntPtr.Zero)
+				id_activityStart_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_arrayLjava_lang_String_ = JNIEnv.GetStaticMethodID (class_ref, "activityStart", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;[Ljava/lang/String;)V");
+			IntPtr native_apiKey = JNIEnv.NewString (apiKey);
+			IntPtr native_userId = JNIEnv.NewString (userId);
+			IntPtr native_labels = JNIEnv.NewArray (labels);
+			try {
+				JValue[] __args = new JValue [4];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_apiKey);
+				__args [2] = new JValue (native_userId);
+				__args [3] = new JValue (native_labels);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_activityStart_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_arrayLjava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_apiKey);
+				JNIEnv.DeleteLocalRef (native_userId);
+				if (labels != null)
+					JNIEnv.DeleteLocalRef (native_labels);
+			}
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.quantcast.measurement.service']/class[@name='QuantcastClient']/method[@name='showAboutQuantcastScreen' and count(parameter)=1 and parameter[1][@type='android.app.Activity']]"
+		[Register ("showAboutQuantcastScreen", "(Landroid/app/Activity;)V", "")]
+		public static void ShowAboutQuantcastScreen (Activity activity)
+		{
+			if (id_showAboutQuantcastScreen_Landroid_app_Activity_ == IntPtr.Zero)
+				id_showAboutQuantcastScreen_Landroid_app_Activity_ = JNIEnv.GetStaticMethodID (class_ref, "showAboutQuantcastScreen", "(Landroid/app/Activity;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (activity);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_showAboutQuantcastScreen_Landroid_app_Activity_, __args);
+			} finally {
+			}
+		}
 	}
 }
