@@ -67,35 +67,38 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			var words = command.Trim ().Split (new [] { ' ' }, 2);
 			var argument = words.Length > 1 ? words [1].Trim () : "";
+			Func<Snapshot, Action> find;
 			switch (words [0]) {
 			case "":
-				break;
+				return;
 			case "tap":
-				var until = DateTime.Now.AddSeconds (10);
-				while (!MainThread.Invoke (() => Touch (new Snapshot (app).Find (argument)))) {
-					if (DateTime.Now > until) {
-						Console.WriteLine ("tap: nothing shows \"{0}\"", argument);
-						break;
-					}
-					Thread.Sleep (100);
-				}
+				find = screen => screen.Find (argument);
 				break;
 			case "slide":
-				MainThread.Invoke (() => Touch (new Snapshot (app).Sliders.Select (s => (Action) (() => s.Value = double.Parse (argument))).FirstOrDefault ()));
+				find = screen => screen.Sliders.Select (s => (Action) (() => s.Value = double.Parse (argument))).FirstOrDefault ();
 				break;
 			case "refresh":
-				MainThread.Invoke (() => Touch (new Snapshot (app).Lists.Where (l => l.IsPullToRefreshEnabled).Select (l => (Action) l.BeginRefresh).FirstOrDefault ()));
+				find = screen => screen.Lists.Where (l => l.IsPullToRefreshEnabled).Select (l => (Action) l.BeginRefresh).FirstOrDefault ();
 				break;
 			case "back":
-				MainThread.Invoke (() => Touch (Back));
+				find = screen => Back;
 				break;
 			case "offline":
 			case "online":
-				MainThread.Invoke (() => Touch (() => CrossConnectivity.Current.SetConnected (words [0] == "online")));
+				find = screen => () => CrossConnectivity.Current.SetConnected (words [0] == "online");
 				break;
 			default:
 				Console.WriteLine ("unknown command: " + command);
-				break;
+				return;
+			}
+			// A tap waits for what it touches to show.
+			var until = DateTime.Now.AddSeconds (words [0] == "tap" ? 10 : 0);
+			while (!MainThread.Invoke (() => Touch (find (new Snapshot (app))))) {
+				if (DateTime.Now >= until) {
+					Console.WriteLine ("{0}: nothing on screen {1}", words [0], argument);
+					return;
+				}
+				Thread.Sleep (100);
 			}
 		}
 

@@ -35,6 +35,7 @@ namespace ValreLix.Tests
 			Environment.SetEnvironmentVariable ("XDG_CONFIG_HOME", Path.Combine (home, "config"));
 			Console.SetOut (console);
 			MainThread.Start ();
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete (home, true);
 			Stub = Start (Data (), out port);
 			UseServer (port);
 		}
@@ -64,13 +65,20 @@ namespace ValreLix.Tests
 			var file = Path.Combine (home, Guid.NewGuid () + ".json");
 			Directory.CreateDirectory (home);
 			File.WriteAllText (file, JsonConvert.SerializeObject (data));
-			var listener = new TcpListener (IPAddress.Loopback, 0);
-			listener.Start ();
-			port = ((IPEndPoint) listener.LocalEndpoint).Port;
-			listener.Stop ();
+			port = FreePort ();
 			var server = new StubServer (file);
 			server.Start (port);
 			return server;
+		}
+
+		// A loopback port that nothing listens on.
+		public static int FreePort ()
+		{
+			var listener = new TcpListener (IPAddress.Loopback, 0);
+			listener.Start ();
+			var port = ((IPEndPoint) listener.LocalEndpoint).Port;
+			listener.Stop ();
+			return port;
 		}
 
 		public static void UseServer (int port) => WebRequest.DefaultWebProxy = new WebProxy ("127.0.0.1", port);
