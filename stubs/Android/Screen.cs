@@ -34,11 +34,14 @@ namespace Xamarin.Forms.Platform.Android
 			};
 		}
 
+		// The modal page on top, else the main page.
+		static Page Root => app?.MainPage?.Navigation.ModalStack.LastOrDefault () ?? app?.MainPage;
+
 		static void Refresh ()
 		{
 			// As the renderers would, each element gets its platform and the visible page is laid out
 			// on the whole screen.
-			var root = app.MainPage?.Navigation.ModalStack.LastOrDefault () ?? app.MainPage;
+			var root = Root;
 			if (root != null) {
 				foreach (var element in Tree (root))
 					platformEnabled.SetValue (element, true);
@@ -51,7 +54,7 @@ namespace Xamarin.Forms.Platform.Android
 					(element as Layout)?.ForceLayout ();
 				}
 			}
-			var text = string.Join (Environment.NewLine, new Snapshot (app).Lines);
+			var text = string.Join (Environment.NewLine, new Snapshot ().Lines);
 			if (text != shown)
 				Console.WriteLine (shown = text);
 		}
@@ -93,7 +96,7 @@ namespace Xamarin.Forms.Platform.Android
 			}
 			// A tap waits for what it touches to show.
 			var until = DateTime.Now.AddSeconds (words [0] == "tap" ? 10 : 0);
-			while (!MainThread.Invoke (() => Touch (find (new Snapshot (app))))) {
+			while (!MainThread.Invoke (() => Touch (find (new Snapshot ())))) {
 				if (DateTime.Now >= until) {
 					Console.WriteLine ("{0}: nothing on screen {1}", words [0], argument);
 					return;
@@ -112,8 +115,7 @@ namespace Xamarin.Forms.Platform.Android
 		static void Back ()
 		{
 			var navigation = app.MainPage.Navigation;
-			var root = navigation.ModalStack.LastOrDefault () ?? app.MainPage;
-			if (!root.SendBackButtonPressed ()) {
+			if (!Root.SendBackButtonPressed ()) {
 				if (navigation.ModalStack.Count > 0)
 					navigation.PopModalAsync ();
 				else
@@ -138,9 +140,9 @@ namespace Xamarin.Forms.Platform.Android
 			readonly List<KeyValuePair<string, Action>> targets = new List<KeyValuePair<string, Action>> ();
 			bool visible = true;
 
-			public Snapshot (Application app)
+			public Snapshot ()
 			{
-				var page = app?.MainPage?.Navigation.ModalStack.LastOrDefault () ?? app?.MainPage;
+				var page = Root;
 				if (page == null)
 					return;
 				var toolbar = new List<ToolbarItem> ();

@@ -304,13 +304,8 @@ namespace ValreLix.Server
 		#region Push server
 		void AnswerPush(HttpListenerContext context)
 		{
-			string token = context.Request.QueryString["token"];
+			string token = context.Request.QueryString["token"] ?? "";
 			string push = context.Request.QueryString["push"];
-			if (String.IsNullOrEmpty(token) || push == null)
-			{
-				Send(context, 400, "text/plain; charset=utf-8", "token and push expected");
-				return;
-			}
 			pushChoices[token] = push;
 			Console.WriteLine("push: token " + token + " alerts " + (push == "1" ? "on" : "off"));
 			Send(context, 200, "text/plain; charset=utf-8", "OK");
