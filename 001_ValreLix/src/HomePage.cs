@@ -16,7 +16,7 @@ namespace ValreLix
 			NewsPage newsPage = new NewsPage
 			{
 				Title = Constants.TITLE_HOME,
-				Icon = Constants.IMG_HOME,
+				IconImageSource = Constants.IMG_HOME,
 				Content = Utils.loadingPage()
 			};
 
@@ -31,8 +31,8 @@ namespace ValreLix
 			}).Start();
 
 			Children.Add(newsPage);
-			Children.Add(new VideoPage { Title = Constants.TITLE_VIDEO, Icon = Constants.IMG_VIDEO });
-			Children.Add(new MagazinePage { Icon = Constants.IMG_MAG });
+			Children.Add(new VideoPage { Title = Constants.TITLE_VIDEO, IconImageSource = Constants.IMG_VIDEO });
+			Children.Add(new MagazinePage { IconImageSource = Constants.IMG_MAG });
 		}
 
 		public static HomePage createHomePage()

@@ -46,8 +46,8 @@ namespace Xamarin.Forms.Platform.Android
 				foreach (var element in Tree (root))
 					platformEnabled.SetValue (element, true);
 				var screen = new Rectangle (Point.Zero, Device.Info.ScaledScreenSize);
-				if (root is MasterDetailPage shell)
-					((IMasterDetailPageController) shell).MasterBounds = ((IMasterDetailPageController) shell).DetailBounds = screen;
+				if (root is FlyoutPage shell)
+					((IFlyoutPageController) shell).FlyoutBounds = ((IFlyoutPageController) shell).DetailBounds = screen;
 				root.Layout (screen);
 				foreach (var element in Tree (root)) {
 					(element as Page)?.ForceLayout ();
@@ -147,10 +147,10 @@ namespace Xamarin.Forms.Platform.Android
 					return;
 				var toolbar = new List<ToolbarItem> ();
 				var tabs = "";
-				MasterDetailPage shell = null;
+				FlyoutPage shell = null;
 				while (true) {
 					toolbar.AddRange (page.ToolbarItems);
-					if (page is MasterDetailPage master) {
+					if (page is FlyoutPage master) {
 						shell = master;
 						page = master.Detail;
 					} else if (page is NavigationPage navigation)
@@ -163,7 +163,7 @@ namespace Xamarin.Forms.Platform.Android
 					} else
 						break;
 				}
-				var title = string.IsNullOrEmpty (page.Title) ? (NavigationPage.GetTitleIcon (page) as FileImageSource)?.File ?? page.GetType ().Name : page.Title;
+				var title = string.IsNullOrEmpty (page.Title) ? (NavigationPage.GetTitleIconImageSource (page) as FileImageSource)?.File ?? page.GetType ().Name : page.Title;
 				Lines.Add ("=== " + title + (page.IsBusy ? " (busy)" : "") + " ===");
 				if (toolbar.Count > 0)
 					Lines.Add ("toolbar: " + string.Join (" ", toolbar.Select (t => "[" + t.Text + "]")));
@@ -175,7 +175,7 @@ namespace Xamarin.Forms.Platform.Android
 				// The side menu is reachable from every page of the shell.
 				visible = false;
 				if (shell != null)
-					Walk (shell.Master, null);
+					Walk (shell.Flyout, null);
 			}
 
 			public Action Find (string text)

@@ -147,8 +147,8 @@ namespace ValreLix.Tests
 		{
 			return On (() => {
 				var page = Xamarin.Forms.Application.Current.MainPage;
-				while (page is IPageContainer<Page> || page is MasterDetailPage)
-					page = (page as MasterDetailPage)?.Detail ?? ((IPageContainer<Page>) page).CurrentPage;
+				while (page is IPageContainer<Page> || page is FlyoutPage)
+					page = (page as FlyoutPage)?.Detail ?? ((IPageContainer<Page>) page).CurrentPage;
 				return page;
 			});
 		}
