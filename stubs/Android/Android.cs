@@ -27,7 +27,7 @@ namespace Android.OS
 	{
 	}
 
-	public enum BuildVersionCodes { M = 23, P = 28 }
+	public enum BuildVersionCodes { P = 28 }
 
 	public static class Build
 	{

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Java.Lang
 {
-	public class Object : IDisposable
+	public class Object
 	{
 		public Object () : this (IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer)
 		{
@@ -28,10 +28,6 @@ namespace Java.Lang
 		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 
 		protected virtual Type ThresholdType => GetType ();
-
-		public void Dispose ()
-		{
-		}
 	}
 }
 
@@ -62,9 +58,8 @@ namespace Android.Runtime
 	[AttributeUsage (AttributeTargets.All)]
 	public class RegisterAttribute : Attribute
 	{
-		public RegisterAttribute (string name) { Name = name; }
-		public RegisterAttribute (string name, string signature, string connector) : this (name) { }
-		public string Name { get; }
+		public RegisterAttribute (string name) { }
+		public RegisterAttribute (string name, string signature, string connector) { }
 		public bool DoNotGenerateAcw { get; set; }
 	}
 
@@ -78,7 +73,6 @@ namespace Android.Runtime
 		internal readonly object Value;
 
 		public JValue (bool value) { Value = value; }
-		public JValue (int value) { Value = value; }
 		public JValue (IntPtr handle) { Value = JNIEnv.Resolve (handle); }
 		public JValue (Java.Lang.Object value) { Value = value; }
 	}

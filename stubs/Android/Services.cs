@@ -76,7 +76,6 @@ namespace Plugin.Connectivity.Abstractions
 {
 	public class ConnectivityChangedEventArgs : EventArgs
 	{
-		public bool IsConnected { get; set; }
 	}
 }
 
@@ -96,7 +95,7 @@ namespace Plugin.Connectivity
 		public void SetConnected (bool connected)
 		{
 			IsConnected = connected;
-			ConnectivityChanged?.Invoke (this, new ConnectivityChangedEventArgs { IsConnected = connected });
+			ConnectivityChanged?.Invoke (this, new ConnectivityChangedEventArgs ());
 		}
 	}
 }
@@ -153,7 +152,7 @@ namespace Plugin.CurrentActivity
 	{
 		public static CrossCurrentActivity Current { get; } = new CrossCurrentActivity ();
 
-		public Activity Activity { get; set; }
+		public Activity Activity { get; private set; }
 
 		public void Init (Activity activity, Bundle bundle)
 		{

@@ -43,34 +43,33 @@ namespace ValreLix.Tests
 			Assert.Equal (Titles (1, 3), Related (items [6]));
 		}
 
-		static bool PubPageEmptyWith (StubData data)
+		static bool PubPageEmptyWith (int port)
 		{
-			var server = Start (data, out int port);
-			try {
-				UseServer (port);
-				return On (() => new PubPage ().isEmpty);
-			} finally {
-				server.Stop ();
-				UseServer ();
-			}
+			var empty = false;
+			Using (port, () => empty = On (() => new PubPage ().isEmpty));
+			return empty;
 		}
 
 		[Fact]
 		public void PubPageIsEmptyWithoutSponsorLinkOrService ()
 		{
-			Launch ();
+			LaunchHome ();
 			var data = Data ();
-			Assert.False (PubPageEmptyWith (data));
+			Start (data, out int port);
+			Assert.False (PubPageEmptyWith (port));
 			data.sponsor.lien = "";
-			Assert.True (PubPageEmptyWith (data));
+			Start (data, out port);
+			Assert.True (PubPageEmptyWith (port));
 			data.sponsor = null;
-			Assert.True (PubPageEmptyWith (data));
-			try {
-				UseServer (FreePort ());
-				Assert.True (On (() => new PubPage ().isEmpty));
-			} finally {
-				UseServer ();
-			}
+			Start (data, out port);
+			Assert.True (PubPageEmptyWith (port));
+			Assert.True (PubPageEmptyWith (FreePort ()));
+			// No sponsor: the shell at once.
+			Using (port, () => {
+				Launch ();
+				Assert.Same (RootPage.mdp, On (() => Xamarin.Forms.Application.Current.MainPage));
+				WaitScreen ("Vidéo 04");
+			});
 		}
 
 		[Fact]
@@ -144,13 +143,8 @@ namespace ValreLix.Tests
 			Assert.Equal ("0", Stub.PushChoices ["token-off"]);
 			Utils.RegisterToken ("");
 			Assert.False (Stub.PushChoices.ContainsKey (""));
-			try {
-				UseServer (FreePort ());
-				Utils.RegisterToken ("token-down");
-				WaitLog ("Exception RegisterToken");
-			} finally {
-				UseServer ();
-			}
+			Using (FreePort (), () => Utils.RegisterToken ("token-down"));
+			WaitLog ("Exception RegisterToken");
 		}
 
 		[Fact]

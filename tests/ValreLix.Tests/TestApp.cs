@@ -81,9 +81,20 @@ namespace ValreLix.Tests
 			return port;
 		}
 
-		public static void UseServer (int port) => WebRequest.DefaultWebProxy = new WebProxy ("127.0.0.1", port);
+		// Points the app at another port while act runs. The app's loaders of the steps before finish
+		// first: on a bare thread, a failing request would end the app.
+		public static void Using (int other, Action act)
+		{
+			Thread.Sleep (1000);
+			UseServer (other);
+			try {
+				act ();
+			} finally {
+				UseServer (port);
+			}
+		}
 
-		public static void UseServer () => UseServer (port);
+		static void UseServer (int port) => WebRequest.DefaultWebProxy = new WebProxy ("127.0.0.1", port);
 
 		public static string SettingsFile => Path.Combine (home, "config", "ValreLix", "settings");
 
