@@ -24,6 +24,7 @@ namespace ValreLix
 		public static string DeviceModel;
 		public static bool OpenedFromPush = false;
 		public static String Site;
+		static ConnectivityChangedEventHandler connectivityChanged;
 
 		public App()
 		{
@@ -80,7 +81,10 @@ namespace ValreLix
 				}
 			}
 
-			CrossConnectivity.Current.ConnectivityChanged +=
+			// The connectivity is shared by every App: the handler of the App before this one (an
+			// activity built again) is removed, so that one no longer reacts.
+			CrossConnectivity.Current.ConnectivityChanged -= connectivityChanged;
+			connectivityChanged =
 				delegate(object sender, ConnectivityChangedEventArgs e)
 				{
 					if (!Utils.isConnected()) { MainPage = offlinePage; }
@@ -92,6 +96,7 @@ namespace ValreLix
 						MainPage = rp;
 					}
 				};
+			CrossConnectivity.Current.ConnectivityChanged += connectivityChanged;
 
 			offlinePage.Appearing += async (sender, e) =>
 			{

@@ -1,5 +1,6 @@
 using Xamarin.Forms;
 using System;
+using System.Collections.Generic;
 using System.Net;
 using ValreLix.Droid;
 
@@ -25,7 +26,13 @@ namespace ValreLix
 			new System.Threading.Thread (new System.Threading.ThreadStart (() => {
 
 
-				var listArticle = new ListNews (). getListNews(garreviaItem.Site,4,1);
+				var listArticle = new List<GarreviaItem> ();
+				try {
+					listArticle = new ListNews (). getListNews(garreviaItem.Site,4,1);
+				} catch (Exception ex) {
+					// Offline or a server error: the article shows without related articles.
+					Console.WriteLine ("Exception GarreviaArticlePage: " + ex.Message);
+				}
 				int i = 0;
 				foreach(GarreviaItem item in listArticle){
 					if(item.Equals(garreviaItem)){
@@ -33,14 +40,17 @@ namespace ValreLix
 					}
 					i++;
 				}
+				// At most three related articles stay; the topic may have fewer.
 				if(i >= listArticle.Count){
-					listArticle.RemoveAt(listArticle.Count-1);
+					if(listArticle.Count > 3){
+						listArticle.RemoveAt(listArticle.Count-1);
+					}
 				}else{
 					listArticle.RemoveAt(i);	
 				}
-				string article1 = Html (listArticle[0].Title);
-				string article2 = Html (listArticle[1].Title);
-				string article3 = Html (listArticle[2].Title);
+				string article1 = listArticle.Count > 0 ? Html (listArticle[0].Title) : "";
+				string article2 = listArticle.Count > 1 ? Html (listArticle[1].Title) : "";
+				string article3 = listArticle.Count > 2 ? Html (listArticle[2].Title) : "";
 
 
 				var style = "@media all and (orientation:portrait) {.wrapper { position: relative; width:100%;} .wrapperImage { width: 100%; padding-bottom: 56%; position: relative; }.wrapperImage img { position: absolute; width: 100%; top: 0; left: 0; height: 100%;}} ";
@@ -66,12 +76,16 @@ namespace ValreLix
 				htmlContent.Html += "<br>Article publié le : " + Html (garreviaItem.Date);
 
 				htmlContent.Html += garreviaItem.Content;
-				htmlContent.Html += "<br/> <fieldset>  <legend>";
-				htmlContent.Html += "Articles sur le même thème</legend> <table> <tr><td> <a href=\""+Html (listArticle[0].UrlArticle)+"\"> <img src=' " + Html (listArticle[0].UriImage) + "' width='"+width+"' height='"+height+"' /></a> </td> <td> <a href=\""+Html (listArticle[0].UrlArticle)+"\" class=\"linkstyle\">" + article1 + "</a></td></tr> ";
-
-				htmlContent.Html += "  <tr><td><a href=\""+Html (listArticle[1].UrlArticle)+"\"> <img src='" + Html (listArticle[1].UriImage) + "'  width='"+width+"' height='"+height+"' /></a></td> <td><a href=\""+Html (listArticle[1].UrlArticle)+"\" class=\"linkstyle\">" + article2 + "</a></td></tr> ";
-
-				htmlContent.Html += "<tr><td> <a href=\""+Html (listArticle[2].UrlArticle)+"\"> <img src='" + Html (listArticle[2].UriImage) + "'  width='"+width+"' height='"+height+"' /></a> </td> <td><a href=\""+Html (listArticle[2].UrlArticle)+"\" class=\"linkstyle\">" + article3 + "</a></td></tr>";
+				if (listArticle.Count > 0) {
+					htmlContent.Html += "<br/> <fieldset>  <legend>";
+					htmlContent.Html += "Articles sur le même thème</legend> <table> <tr><td> <a href=\""+Html (listArticle[0].UrlArticle)+"\"> <img src=' " + Html (listArticle[0].UriImage) + "' width='"+width+"' height='"+height+"' /></a> </td> <td> <a href=\""+Html (listArticle[0].UrlArticle)+"\" class=\"linkstyle\">" + article1 + "</a></td></tr> ";
+				}
+				if (listArticle.Count > 1) {
+					htmlContent.Html += "  <tr><td><a href=\""+Html (listArticle[1].UrlArticle)+"\"> <img src='" + Html (listArticle[1].UriImage) + "'  width='"+width+"' height='"+height+"' /></a></td> <td><a href=\""+Html (listArticle[1].UrlArticle)+"\" class=\"linkstyle\">" + article2 + "</a></td></tr> ";
+				}
+				if (listArticle.Count > 2) {
+					htmlContent.Html += "<tr><td> <a href=\""+Html (listArticle[2].UrlArticle)+"\"> <img src='" + Html (listArticle[2].UriImage) + "'  width='"+width+"' height='"+height+"' /></a> </td> <td><a href=\""+Html (listArticle[2].UrlArticle)+"\" class=\"linkstyle\">" + article3 + "</a></td></tr>";
+				}
 				webView = new WebView {
 					Source = htmlContent,
 					VerticalOptions = LayoutOptions.FillAndExpand,

@@ -29,7 +29,15 @@ namespace ValreLix
 			{
 				new Thread(() =>
 				{
-					garreviaElements = listElem.getListNews(menuItem.WS_code, 10 * indice, 1);
+					try
+					{
+						garreviaElements = listElem.getListNews(menuItem.WS_code, 10 * indice, 1);
+					}
+					catch (Exception ex)
+					{
+						// Offline or a server error: the list shown stays.
+						Console.WriteLine("Exception GarreviaListPage: " + ex.Message);
+					}
 					Device.BeginInvokeOnMainThread(() =>
 					{
 						// The List raises no change events, so the source is cleared first to make
@@ -43,7 +51,16 @@ namespace ValreLix
 
 			Task.Run(() =>
 			{
-				return listElem.getListNews(menuItem.WS_code, 10, indice);
+				try
+				{
+					return listElem.getListNews(menuItem.WS_code, 10, indice);
+				}
+				catch (Exception ex)
+				{
+					// Offline or a server error: the empty list is shown, to pull to refresh.
+					Console.WriteLine("Exception GarreviaListPage: " + ex.Message);
+					return garreviaElements;
+				}
 			}).ContinueWith((antecedent) =>
 			{
 				Device.BeginInvokeOnMainThread(() =>
@@ -61,14 +78,27 @@ namespace ValreLix
 			footerBt.Clicked += (sender, e) =>
 			{
 				this.IsWaiting = true;
+				// Pre-increment requests the page after the last one loaded. It is counted here, on
+				// the main thread, so that two quick taps ask for two different pages.
+				int page = ++indice;
 				new Thread(() =>
 				{
-					// Pre-increment requests the page after the last one loaded.
-					List<GarreviaItem> ll = listElem.getListNews(menuItem.WS_code, 10, ++indice);
-					garreviaElements.AddRange(ll);
+					List<GarreviaItem> ll = new List<GarreviaItem>();
+					try
+					{
+						ll = listElem.getListNews(menuItem.WS_code, 10, page);
+					}
+					catch (Exception ex)
+					{
+						// Offline or a server error: the page isn't loaded, and the next tap asks for it again.
+						Console.WriteLine("Exception GarreviaListPage: " + ex.Message);
+						Device.BeginInvokeOnMainThread(() => indice--);
+					}
 
 					Device.BeginInvokeOnMainThread(() =>
 					{
+						// Added on the main thread, which shows the list.
+						garreviaElements.AddRange(ll);
 						garreviaListView.ItemsSource = null;
 						garreviaListView.ItemsSource = garreviaElements;
 						this.IsWaiting = false;

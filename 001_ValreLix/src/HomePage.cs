@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using Xamarin.Forms;
 
@@ -23,11 +24,19 @@ namespace ValreLix
 			// createNewsPage calls the network, so it is built off the main thread.
 			new Thread(() =>
 			{
-				var content = newsPage.createNewsPage();
-				Device.BeginInvokeOnMainThread(() =>
+				try
 				{
-					newsPage.Content = content;
-				});
+					var content = newsPage.createNewsPage();
+					Device.BeginInvokeOnMainThread(() =>
+					{
+						newsPage.Content = content;
+					});
+				}
+				catch (Exception ex)
+				{
+					// Offline or a server error: the tab stays loading; "À la Une" in the menu builds it again.
+					Console.WriteLine("Exception HomePage: " + ex.Message);
+				}
 			}).Start();
 
 			Children.Add(newsPage);

@@ -37,7 +37,12 @@ namespace ValreLix
 			listVideo.IsPullToRefreshEnabled = true;
 
 			Thread thread = new Thread(() => {
-				videoTYItems = Utils.GetViedoListDigiteka (urlRestBuilder.ToString());		
+				try {
+					videoTYItems = Utils.GetViedoListDigiteka (urlRestBuilder.ToString());		
+				} catch (Exception ex) {
+					// Offline or a server error: the empty list is shown, to pull to refresh.
+					Console.WriteLine ("Exception VideoPage: " + ex.Message);
+				}
 
 				listVideo.ItemsSource = videoTYItems;
 
@@ -68,12 +73,21 @@ namespace ValreLix
 			{
 				Thread threadRefresh = new Thread(() => 
 					{
-						// on récupère la liste
-						videoTYItems = Utils.GetViedoListDigiteka(urlRestBuilder.ToString());		
+						try {
+							// on récupère la liste
+							videoTYItems = Utils.GetViedoListDigiteka(urlRestBuilder.ToString());		
+						} catch (Exception ex) {
+							// Offline or a server error: the list shown stays, and so does its page.
+							Console.WriteLine ("Exception VideoPage: " + ex.Message);
+							Device.BeginInvokeOnMainThread (() => listVideo.IsRefreshing = false);
+							return;
+						}
 
 						// En MainUIThread on génére l'affichage
 						Xamarin.Forms.Device.BeginInvokeOnMainThread (() =>
 							{
+								// The list holds the first page again, so "Voir plus" goes on from the second.
+								page = 1;
 								listVideo.ItemsSource = null;
 								listVideo.ItemsSource = videoTYItems;
 								listVideo.IsRefreshing = false;
@@ -86,16 +100,25 @@ namespace ValreLix
 			next.Clicked += (object sender, EventArgs e) =>
 			{ 
 				IsWaiting = true;
+				// Counted here, on the main thread, so that two quick taps ask for two different pages.
+				int nextPage = ++page;
 
 				Thread threadNext = new Thread (() =>  {
 
 					StringBuilder restUrlLocalBuilder = new StringBuilder (urlRestBuilder.ToString ());
-					restUrlLocalBuilder.Append (++page);	
-					List<VideoItem> videoTYItemsComplete = Utils.GetViedoListDigiteka (restUrlLocalBuilder.ToString ());	
-
-					videoTYItems.AddRange (videoTYItemsComplete);
+					restUrlLocalBuilder.Append (nextPage);	
+					List<VideoItem> videoTYItemsComplete = new List<VideoItem> ();
+					try {
+						videoTYItemsComplete = Utils.GetViedoListDigiteka (restUrlLocalBuilder.ToString ());	
+					} catch (Exception ex) {
+						// Offline or a server error: the page isn't loaded, and the next tap asks for it again.
+						Console.WriteLine ("Exception VideoPage: " + ex.Message);
+						Device.BeginInvokeOnMainThread (() => page--);
+					}
 
 					Device.BeginInvokeOnMainThread (() => {
+						// Added on the main thread, which shows the list.
+						videoTYItems.AddRange (videoTYItemsComplete);
 						listVideo.ItemsSource = null;
 						listVideo.ItemsSource = videoTYItems;
 						IsWaiting = false;

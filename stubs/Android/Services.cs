@@ -77,6 +77,8 @@ namespace Plugin.Connectivity.Abstractions
 	public class ConnectivityChangedEventArgs : EventArgs
 	{
 	}
+
+	public delegate void ConnectivityChangedEventHandler (object sender, ConnectivityChangedEventArgs e);
 }
 
 namespace Plugin.Connectivity
@@ -90,7 +92,7 @@ namespace Plugin.Connectivity
 
 		public bool IsConnected { get; private set; } = true;
 
-		public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+		public event ConnectivityChangedEventHandler ConnectivityChanged;
 
 		public void SetConnected (bool connected)
 		{

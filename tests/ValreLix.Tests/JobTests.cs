@@ -91,8 +91,28 @@ namespace ValreLix.Tests
 			Assert.Equal (12, Count (WaitScreen ("Vidéo 12"), "Vidéo "));
 			Do ("refresh");
 			WaitUntil (() => !LastScreen ().Contains ("Vidéo 12") && LastScreen ().Contains ("Vidéo 10"), "reloaded first page");
+			// After a refresh, "Voir plus" goes on from the second page.
+			Do ("tap Voir plus");
+			WaitScreen ("Vidéo 12");
+			Do ("refresh");
+			WaitUntil (() => !LastScreen ().Contains ("Vidéo 12"), "reloaded first page");
+			// Without the server the list stays, and the page that failed is asked for again.
+			Using (FreePort (), () => {
+				Do ("refresh");
+				WaitIdle ();
+				Do ("tap Voir plus");
+				WaitIdle ();
+			});
+			Do ("tap Voir plus");
+			Assert.Equal (12, Count (WaitScreen ("Vidéo 12"), "Vidéo "));
 			Do ("tap Vidéo 07");
 			WaitUntil (() => (Current () as CustomPlayerPage)?.IdVideoDigiteka == "v07", "player of v07");
+			// Launched without the server: the tab shows its empty list.
+			Using (FreePort (), () => {
+				Launch ();
+				Do ("tap TV");
+				WaitScreen ("*TV*", "[Voir plus]");
+			});
 		}
 
 		[Fact]
@@ -132,11 +152,26 @@ namespace ValreLix.Tests
 			Do ("refresh");
 			WaitUntil (() => On (() => list.ItemsSource != loaded && !list.IsRefreshing), "refresh");
 			Assert.Equal (20, On (() => list.ItemsSource.Cast<GarreviaItem> ().Count ()));
+			// Without the server the list stays, and the page that failed is asked for again.
+			Using (FreePort (), () => {
+				Do ("tap Voir plus");
+				WaitIdle ();
+				Do ("refresh");
+				WaitIdle ();
+			});
+			Assert.Equal (20, On (() => list.ItemsSource.Cast<GarreviaItem> ().Count ()));
+			Do ("tap Voir plus");
+			WaitScreen ("Immobilier 25");
 			Do ("tap Immobilier 15");
 			WaitScreen ("Contenu Immobilier 15");
 			Do ("back");
 			Do ("back");
 			WaitScreen ("*À la Une*");
+			// Without the server the topic shows its empty list.
+			Using (FreePort (), () => {
+				Do ("tap Retraite");
+				WaitScreen ("=== Retraite ===", "[Voir plus]");
+			});
 		}
 
 		[Fact]

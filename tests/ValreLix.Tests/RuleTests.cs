@@ -41,6 +41,12 @@ namespace ValreLix.Tests
 			// Among the four fetched, the article itself is left out; else the fourth is.
 			Assert.Equal (new [] { "Immobilier 01", "Immobilier 03", "Immobilier 04" }, Related (items [1]));
 			Assert.Equal (Titles (1, 3), Related (items [6]));
+			// A topic of three articles relates the two others; without the service, none.
+			var data = Data ();
+			data.articles.RemoveAll (a => a.site == "toutsurlimmobilier" && string.CompareOrdinal (a.titre, "Immobilier 03") > 0);
+			Start (data, out int port);
+			Using (port, () => Assert.Equal (new [] { "Immobilier 01", "Immobilier 03" }, Related (items [1])));
+			Using (FreePort (), () => Assert.Empty (Related (items [1])));
 		}
 
 		static bool PubPageEmptyWith (int port)

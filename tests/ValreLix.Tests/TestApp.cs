@@ -154,6 +154,13 @@ namespace ValreLix.Tests
 
 		public static void WaitLog (string text, int from = 0) => WaitUntil (() => Log ().IndexOf (text, from, StringComparison.Ordinal) >= 0, text);
 
+		// Until the visible page has no load under way.
+		public static void WaitIdle ()
+		{
+			var page = Current ();
+			WaitUntil (() => On (() => !page.IsBusy && !Find<ListView> (page).Any (l => l.IsRefreshing)), "loads done");
+		}
+
 		public static Page Current ()
 		{
 			return On (() => {
