@@ -19,10 +19,10 @@ namespace ValreLix
 			IphoneToutsur iphoneToutsur = new IphoneToutsur ();
 
 			infoRequest infoRequest = new infoRequest ();
-			string lastupdate = "";
+			string error = "";
 			infoReturn[] infoReturn = null;
 
-			iphoneToutsur.info (infoRequest, out lastupdate, out infoReturn);
+			iphoneToutsur.info (infoRequest, out error, out infoReturn);
 
 			HtmlWebViewSource source = new HtmlWebViewSource();
 			source.Html = infoReturn[0].info;

@@ -28,10 +28,10 @@ namespace ValreLix
 			} else {
 				nnewsListRequestFLR.device = "mobile";
 			}
-			string lastupdate = "";
+			string error = "";
 			newsListReturn[] newsListReturn = null;
 
-			iphoneToutsur.nnewsListFLR (nnewsListRequestFLR, out lastupdate, out newsListReturn);
+			iphoneToutsur.nnewsListFLR (nnewsListRequestFLR, out error, out newsListReturn);
 
 
 

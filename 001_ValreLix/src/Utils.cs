@@ -208,11 +208,11 @@ namespace ValreLix
 			// is used.
 			if (String.IsNullOrEmpty(error) && pubReturns != null && pubReturns.Length > 0)
 			{
-				GarreviaPubItem items = new GarreviaPubItem();
-				items.Image = pubReturns[0].chemin_image;
-				items.ImageTablet = pubReturns[0].chemin_image_tablette;
-				items.Link = pubReturns[0].lien;
-				return items;
+				GarreviaPubItem item = new GarreviaPubItem();
+				item.Image = pubReturns[0].chemin_image;
+				item.ImageTablet = pubReturns[0].chemin_image_tablette;
+				item.Link = pubReturns[0].lien;
+				return item;
 			}
 			return null;
 		}
