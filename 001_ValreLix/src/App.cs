@@ -44,10 +44,10 @@ namespace ValreLix
 			}
 
 			// isTablet is read here, so it must be set before App is constructed; otherwise it is
-			// false and AD_HEIGHT stays at 50.
+			// false and AD_HEIGHT stays at AD_PHONE.
 			if (isTablet)
 			{
-				Constants.AD_HEIGHT = 90;
+				Constants.AD_HEIGHT = Constants.AD_TABLET;
 			}
 
 			if (!Utils.isConnected())
@@ -69,8 +69,7 @@ namespace ValreLix
 
 					new System.Threading.Thread(() =>
 					{
-						// Same value as GARREVIA_PUB_DURATION.
-						System.Threading.Thread.Sleep(2900);
+						System.Threading.Thread.Sleep(Constants.GARREVIA_PUB_DURATION);
 
 						Device.BeginInvokeOnMainThread(() =>
 						{

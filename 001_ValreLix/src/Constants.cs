@@ -34,9 +34,9 @@ namespace ValreLix
 		public const int AD_PHONE = 50;
 		public const int AD_TABLET = 90;
 		/// <summary>
-		/// Starts at AD_PHONE (50); App raises it to 90 on tablets, which equals AD_TABLET.
+		/// Starts at AD_PHONE; App raises it to AD_TABLET on tablets.
 		/// </summary>
-		public static int AD_HEIGHT = 50;
+		public static int AD_HEIGHT = AD_PHONE;
 
         public const string API_SERVER_ID = "YOUR_GCM_SENDER_ID";
 
@@ -66,7 +66,7 @@ namespace ValreLix
         /// </summary>
         public static int TITLE_SIZE_PERCENT = 130;
 		/// <summary>
-		/// In milliseconds; App sleeps the same 2900 before replacing the sponsor page.
+		/// In milliseconds; App shows the sponsor page this long before the menu.
 		/// </summary>
 		public const int GARREVIA_PUB_DURATION = 2900;
 		/// <summary>
@@ -190,7 +190,7 @@ namespace ValreLix
 		public const string WS_BANQUE = "toutsurlabanqueenligne";
 		public const string WS_PATRIMOINE = "toutsurlepatrimoine";
 		/// <summary>
-		/// Page size; GarreviaListPage uses the same number as a literal 10.
+		/// Page size of GarreviaListPage.
 		/// </summary>
 		public const int WS_NB_ARTICLES = 10;
 		public const int WS_NB_TH_ART = 3;

@@ -16,8 +16,8 @@ namespace ValreLix
 			BackgroundColor = Color.FromHex ("FBFCFA");
 			Title = "";
 			Button share = new Button {
-				HeightRequest = 25 * App.Density,
-				WidthRequest = 25 * App.Density,
+				HeightRequest = Constants.SHARE_BT * App.Density,
+				WidthRequest = Constants.SHARE_BT * App.Density,
 				BackgroundColor = Color.Transparent,
 				HorizontalOptions = LayoutOptions.Center,
 				Image = "social.png"
@@ -58,12 +58,12 @@ namespace ValreLix
 				var btnStyle = " .btn {  border-radius:12px 0 12px 0;   background: #FB9902; text-decoration: none;color: #fff; padding: 12px 6px 12px 6px; border: none; font:bold Verdana; font-size:" + Settings.FontSizeSettings + "px;}.linkstyleBtn{text-decoration: none;color: #fff;}";
 				var textStyle = " body,td {  font-size:" + Settings.FontSizeSettings + "px; }  ";
 				var width = 100.0;
-				var height = width * 0.5625f;
+				var height = width * Constants.SIXTEEN_NINTH;
 				if (App.isTablet) {
 					garreviaItem.Content = garreviaItem.Content.Replace ("style=\"font-size:", "");
-					textStyle = " body {  font-size:" + Settings.FontSizeSettings + "px; } legend, td {  font-size:" + (Settings.FontSizeSettings * 1.4) + "px; }  ";
+					textStyle = " body {  font-size:" + Settings.FontSizeSettings + "px; } legend, td {  font-size:" + (Settings.FontSizeSettings * Constants.COEF_BOOTOM_ARTICLE_TABLET) + "px; }  ";
 					width = 170.0;
-					height = width * 0.5625f;
+					height = width * Constants.SIXTEEN_NINTH;
 				} else {
 					garreviaItem.Content = garreviaItem.Content.Replace ("<h2 style=\"font-size: 16;\">", "<h2 style=\"font-size: "+Settings.FontSizeSettings + ";\">");
 					garreviaItem.Content = garreviaItem.Content.Replace ("<h3 style=\"font-size: 15;\">", "<h3 style=\"font-size: "+(Settings.FontSizeSettings-1) + ";\">");

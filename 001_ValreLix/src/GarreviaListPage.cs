@@ -31,7 +31,7 @@ namespace ValreLix
 				{
 					try
 					{
-						garreviaElements = listElem.getListNews(menuItem.WS_code, 10 * indice, 1);
+						garreviaElements = listElem.getListNews(menuItem.WS_code, Constants.WS_NB_ARTICLES * indice, 1);
 					}
 					catch (Exception ex)
 					{
@@ -53,7 +53,7 @@ namespace ValreLix
 			{
 				try
 				{
-					return listElem.getListNews(menuItem.WS_code, 10, indice);
+					return listElem.getListNews(menuItem.WS_code, Constants.WS_NB_ARTICLES, indice);
 				}
 				catch (Exception ex)
 				{
@@ -86,7 +86,7 @@ namespace ValreLix
 					List<GarreviaItem> ll = new List<GarreviaItem>();
 					try
 					{
-						ll = listElem.getListNews(menuItem.WS_code, 10, page);
+						ll = listElem.getListNews(menuItem.WS_code, Constants.WS_NB_ARTICLES, page);
 					}
 					catch (Exception ex)
 					{

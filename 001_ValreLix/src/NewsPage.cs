@@ -26,7 +26,7 @@ namespace ValreLix
         private StackLayout createBlocUne()
         {
             var relatedImageWidth = (App.ScreenWidth - 40) / 3;
-            var relatedImageHeight = relatedImageWidth * 0.5625;
+            var relatedImageHeight = relatedImageWidth * Constants.SIXTEEN_NINTH;
             var relatedLabelText = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 
             if (App.isTablet)
@@ -142,17 +142,17 @@ namespace ValreLix
                 })
             });
 
-            var labelRelatedHeight = relatedImageWidth * 1.1;
+            var labelRelatedHeight = relatedImageWidth * Constants.COEF_LABEL_PORT_MOBILE;
 
             if (App.ScreenWidth > App.ScreenHeight)
             {
                 if (App.isTablet)
                 {
-                    labelRelatedHeight = (relatedImageWidth / 4);
+                    labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_LAND_TABLET);
                 }
                 else
                 {
-                    labelRelatedHeight = (relatedImageWidth / 3);
+                    labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_LAND_MOBILE);
                 }
 
 
@@ -161,14 +161,14 @@ namespace ValreLix
                     lisNewsUne[_i].HeightRequestImage = (App.ScreenHeight / 2);
                 }
 
-                pagesCarousel.WidthRequest = (lisNewsUne[0].HeightRequestImage / 0.5625);
+                pagesCarousel.WidthRequest = (lisNewsUne[0].HeightRequestImage / Constants.SIXTEEN_NINTH);
                 pagesCarousel.TranslationX = ((App.ScreenWidth - pagesCarousel.WidthRequest) / 2);
             }
             else
             {
                 if (App.isTablet)
                 {
-                    labelRelatedHeight = (relatedImageWidth / 3);
+                    labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_PORT_TABLET);
                 }
 
 
@@ -177,7 +177,7 @@ namespace ValreLix
 
                 for (int _i = 0; _i < lisNewsUne.Count; _i++)
                 {
-                    lisNewsUne[_i].HeightRequestImage = (pagesCarousel.WidthRequest * 0.5625);
+                    lisNewsUne[_i].HeightRequestImage = (pagesCarousel.WidthRequest * Constants.SIXTEEN_NINTH);
                 }
             }
 
@@ -225,9 +225,9 @@ namespace ValreLix
             stackImageRelated3.Children.Add(imagerelated3);
             stackImageRelated3.Children.Add(labelRelated3);
 
-            var boxview1 = new BoxView { Color = Constants.COLOR_SEPARATOR, WidthRequest = 0.75 };
+            var boxview1 = new BoxView { Color = Constants.COLOR_SEPARATOR, WidthRequest = Constants.WIDTH_SEPARATOR };
 
-            var boxview2 = new BoxView { Color = Constants.COLOR_SEPARATOR, WidthRequest = 0.75 };
+            var boxview2 = new BoxView { Color = Constants.COLOR_SEPARATOR, WidthRequest = Constants.WIDTH_SEPARATOR };
 
             var gridRelatedImage = new RelativeLayout();
 
@@ -287,7 +287,7 @@ namespace ValreLix
                 }),
                       null);
 
-            var boxview3 = new BoxView { Color = Constants.COLOR_SEPARATOR, HeightRequest = 0.75 };
+            var boxview3 = new BoxView { Color = Constants.COLOR_SEPARATOR, HeightRequest = Constants.WIDTH_SEPARATOR };
 
 
             gridNews.Children.Add(boxview3,
@@ -317,17 +317,17 @@ namespace ValreLix
                 var screenHeight = Utils.getScreenHeight();
 
                 relatedImageWidth = (screenWidth - 40) / 3;
-                relatedImageHeight = relatedImageWidth * 0.5625;
+                relatedImageHeight = relatedImageWidth * Constants.SIXTEEN_NINTH;
 
                 if (screenWidth > screenHeight)
                 {
                     if (App.isTablet)
                     {
-                        labelRelatedHeight = (relatedImageWidth / 4);
+                        labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_LAND_TABLET);
                     }
                     else
                     {
-                        labelRelatedHeight = (relatedImageWidth / 3);
+                        labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_LAND_MOBILE);
                     }
 
                     for (int _i = 0; _i < lisNewsUne.Count; _i++)
@@ -335,18 +335,18 @@ namespace ValreLix
                         lisNewsUne[_i].HeightRequestImage = (screenHeight / 2);
                     }
 
-                    pagesCarousel.WidthRequest = (lisNewsUne[0].HeightRequestImage / 0.5625);
+                    pagesCarousel.WidthRequest = (lisNewsUne[0].HeightRequestImage / Constants.SIXTEEN_NINTH);
                     pagesCarousel.TranslationX = ((screenWidth - pagesCarousel.WidthRequest) / 2);
                 }
                 else
                 {
                     if (App.isTablet)
                     {
-                        labelRelatedHeight = (relatedImageWidth / 3);
+                        labelRelatedHeight = (relatedImageWidth / Constants.COEF_LABEL_PORT_TABLET);
                     }
                     else
                     {
-                        labelRelatedHeight = (relatedImageWidth * 1.1);
+                        labelRelatedHeight = (relatedImageWidth * Constants.COEF_LABEL_PORT_MOBILE);
                     }
 
                     pagesCarousel.WidthRequest = (screenWidth - 20);
@@ -354,7 +354,7 @@ namespace ValreLix
 
                     for (int _i = 0; _i < lisNewsUne.Count; _i++)
                     {
-                        lisNewsUne[_i].HeightRequestImage = (pagesCarousel.WidthRequest * 0.5625);
+                        lisNewsUne[_i].HeightRequestImage = (pagesCarousel.WidthRequest * Constants.SIXTEEN_NINTH);
                     }
                 }
 
@@ -494,16 +494,16 @@ namespace ValreLix
             tag.Add("toutsurlassurance");
             tag.Add("toutsurlepatrimoine");
 
-            List<GarreviaItem> lstNewsAccueil = new ListNews().getListNews(string.Join(",", tag.ToArray()), 3, 1);
+            List<GarreviaItem> lstNewsAccueil = new ListNews().getListNews(string.Join(",", tag.ToArray()), Constants.WS_NB_TH_ART, 1);
 
             int _count = 0;
             foreach (GroupThematicClassification Item in ListGroup)
             {
-                for (int _i = _count; _i < _count + 3; _i++)
+                for (int _i = _count; _i < _count + Constants.WS_NB_TH_ART; _i++)
                 {
                     Item.Add(lstNewsAccueil[_i]);
                 }
-                _count += 3;
+                _count += Constants.WS_NB_TH_ART;
             }
 
             var ListView = new ListView
@@ -528,7 +528,7 @@ namespace ValreLix
                 }
             };
 
-            ListView.HeightRequest = ((ListView.RowHeight * 3) + (Constants.ROW_HEIGHT * App.Density * 0.6)) * ListGroup.Length;
+            ListView.HeightRequest = ((ListView.RowHeight * Constants.WS_NB_TH_ART) + (Constants.ROW_HEIGHT * App.Density * 0.6)) * ListGroup.Length;
             return ListView;
         }
 

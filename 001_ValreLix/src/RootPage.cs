@@ -18,9 +18,9 @@ namespace ValreLix
             // These sizes are set before the menu and detail pages are created below.
             if (App.isTablet)
             {
-                Constants.ROW_HEIGHT = 45;
-                Constants.FONT_SIZE_DEFAULT = 24;
-                Constants.TITLE_SIZE_PERCENT = 200;
+                Constants.ROW_HEIGHT = Constants.ROW_HEIGHT_TABLET;
+                Constants.FONT_SIZE_DEFAULT = Constants.FONT_SIZE_DEFAULT_TABLET;
+                Constants.TITLE_SIZE_PERCENT = Constants.TITLE_SIZE_PERCENT_TABLET;
             }
             mdp = new MasterDetailPage();
             menuPage = new MenuPage();

@@ -21,7 +21,7 @@ namespace ValreLix
 				On = Settings.FontSizeSystemSettings
 			};
 
-			Slider slider = new Slider(12, 34, Settings.FontSizeSettings);
+			Slider slider = new Slider(Constants.FONT_SIZE_MIN, Constants.FONT_SIZE_MAX, Settings.FontSizeSettings);
 			slider.IsEnabled = !Settings.FontSizeSystemSettings;
 			slider.WidthRequest = (App.ScreenWidth * 2) / 3;
 

@@ -288,13 +288,13 @@ namespace ValreLix
 		public static int getHeightPub()
 		{
 			// Tablets get 90; phones get 50 in portrait and 32 in landscape.
-			int heightPub = 90;
+			int heightPub = Constants.HEIGHT_PUB_TABLET;
 			if (!App.isTablet) {
 				if (App.ScreenWidth < App.ScreenHeight) { //Portrait
-					heightPub = 50;
+					heightPub = Constants.HEIGHT_PUB_PORT_MOBILE;
 				}
 				else {
-					heightPub = 32;
+					heightPub = Constants.HEIGHT_PUB_LAND_MOBILE;
 				}
 
 			}

@@ -13,7 +13,7 @@ namespace ValreLix
             };
             // Tablets scale the small named size by 1.3, so a size of 14 becomes 18.2.
             if (App.isTablet) {
-                titleLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)) * 1.3;
+                titleLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)) * Constants.COEF_TITRE_UNE_TABLET;
             }
             var icon = new Image {
                 Aspect=Aspect.AspectFit

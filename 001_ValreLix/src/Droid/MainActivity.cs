@@ -67,14 +67,14 @@ namespace ValreLix.Droid
             inchHeight = height / Resources.DisplayMetrics.Ydpi;
             // Diagonal in inches, 6 or more counts as tablet. For example, 1080x1920 px at 420 dpi
             // gives 2.57 x 4.57 in, about 5.24 in, so a phone.
-            App.isTablet = (Math.Sqrt(Math.Pow(inchWidth, 2) + Math.Pow(inchHeight, 2)) >= 6);
+            App.isTablet = (Math.Sqrt(Math.Pow(inchWidth, 2) + Math.Pow(inchHeight, 2)) >= Constants.MIN_TABLET_SCREEN_SIZE);
             App.Density = d;
 
             // App.Density is at least 2.5, but the dp sizes below divide by the raw density. For
             // example, 1080 px at 2.625 gives 411 dp.
-            if (d <= 2.5)
+            if (d <= Constants.MIN_DENSITY)
             {
-                App.Density = 2.5;
+                App.Density = Constants.MIN_DENSITY;
             }
             App.ScreenWidth = (width / d);
             App.ScreenHeight = (height / d);
