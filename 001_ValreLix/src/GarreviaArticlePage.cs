@@ -13,7 +13,7 @@ namespace ValreLix
 		public GarreviaArticlePage (GarreviaItem garreviaItem)
 		{
 			NavigationPage.SetTitleIcon (this, "titleIcon.png");
-			BackgroundColor = Color.FromHex ("FBFCFA");
+			BackgroundColor = Color.FromHex (Constants.BACKGROUND_COLOR_HEX);
 			Title = "";
 			Button share = new Button {
 				HeightRequest = Constants.SHARE_BT * App.Density,

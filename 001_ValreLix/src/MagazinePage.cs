@@ -10,7 +10,7 @@ namespace ValreLix
 		public MagazinePage()
 		{
 			NavigationPage.SetTitleIcon(this, "titleIcon.png");
-			BackgroundColor = Color.FromHex("FBFCFA");
+			BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
 			Title = "Librairie";
 
 			webView = new WebView ();

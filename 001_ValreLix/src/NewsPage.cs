@@ -14,7 +14,7 @@ namespace ValreLix
     {
         public RelativeLayout createNewsPage()
         {
-            BackgroundColor = Color.FromHex("FBFCFA");
+            BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
             var layout = new StackLayout();
 
             layout.Children.Add(createBlocUne());
@@ -44,7 +44,7 @@ namespace ValreLix
             {
                 HorizontalTextAlignment = TextAlignment.Start,
                 Text = result[1].Title,
-                TextColor = Color.FromHex("000000"),
+                TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
                 FontSize = relatedLabelText
             };
 
@@ -66,7 +66,7 @@ namespace ValreLix
             {
                 HorizontalTextAlignment = TextAlignment.Start,
                 Text = result[2].Title,
-                TextColor = Color.FromHex("000000"),
+                TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
                 FontSize = relatedLabelText
             };
 
@@ -89,7 +89,7 @@ namespace ValreLix
             {
                 HorizontalTextAlignment = TextAlignment.Start,
                 Text = result[3].Title,
-                TextColor = Color.FromHex("000000"),
+                TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
                 FontSize = relatedLabelText
             };
 
@@ -442,7 +442,7 @@ namespace ValreLix
             {
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(10 * App.Density, 0, 0, 0),
-                BackgroundColor = Color.FromHex("00447D"),
+                BackgroundColor = Color.FromHex(Constants.GARREVIA_BLUE_HEX),
                 HeightRequest = headerHeight,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Children =
@@ -514,7 +514,7 @@ namespace ValreLix
                 GroupHeaderTemplate = new DataTemplate(typeof(TemplateGroupThematicClassification)),
                 RowHeight = (int)System.Math.Ceiling(Constants.ROW_HEIGHT * App.Density),
                 BackgroundColor = Color.Transparent,
-                SeparatorColor = Color.FromHex("D3D3D3"),
+                SeparatorColor = Color.FromHex(Constants.LIGHT_GRAY_COLOR_HEX),
                 ItemTemplate = new DataTemplate(typeof(TemplateListView)),
                 ItemsSource = ListGroup
             };

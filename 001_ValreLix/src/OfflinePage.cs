@@ -9,14 +9,14 @@ namespace ValreLix
 			// Offline screen shown instead of content, because the app needs an internet
 			// connection to work.
 			NavigationPage.SetTitleIcon(this, "titleIcon.png");
-			this.BackgroundColor = Color.FromHex("FBFCFA");
+			this.BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
 			this.Title = "Hors connexion";
 
 			Label textContent = new Label
 			{
 				VerticalOptions = LayoutOptions.CenterAndExpand,
 				Text = "ValreLix" + System.Environment.NewLine + "Cette application a besoin de connexion internet pour fonctionner",
-				TextColor = Color.FromHex("000000"),
+				TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
 				HorizontalTextAlignment = TextAlignment.Center
 			};
 			Image imgConnection = new Image { Source = "offline.png"};

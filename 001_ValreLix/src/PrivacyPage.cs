@@ -10,7 +10,7 @@ namespace ValreLix
         public PrivacyPage()
         {
             NavigationPage.SetTitleIcon(this, "titleIcon.png");
-            BackgroundColor = Color.FromHex("FBFCFA");
+            BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
             Title = "Politique de confidentialité";
 
             // FillAndExpand lets the WebView take the StackLayout's remaining height. Without it,

@@ -20,7 +20,7 @@ namespace ValreLix
 		public PubPage ()
 		{
 			try {
-				BackgroundColor = Color.FromHex("FBFCFA");
+				BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
 				var item = Utils.getGarreviaPub();
 				var content = new Image();
 				if (App.isTablet) {

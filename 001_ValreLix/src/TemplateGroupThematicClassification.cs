@@ -26,7 +26,7 @@ namespace ValreLix
 				Orientation = StackOrientation.Horizontal,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				Padding = new Thickness(10 * App.Density, 0, 0, 0),
-				BackgroundColor = Color.FromHex("00447D")
+				BackgroundColor = Color.FromHex(Constants.GARREVIA_BLUE_HEX)
 			};
 
 			stackLayout.Children.Add (thematicImage);

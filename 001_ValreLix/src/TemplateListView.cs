@@ -11,7 +11,7 @@ namespace ValreLix
 		{
 			Label titleLabel = new Label()
 			{
-				TextColor = Color.FromHex("000000"),
+				TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
 				FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)),
 				VerticalOptions = LayoutOptions.CenterAndExpand
 			};

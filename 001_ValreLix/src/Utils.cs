@@ -309,7 +309,7 @@ namespace ValreLix
 			Label textLoading = new Label
 			{
 				Text = "Chargement ...",
-				TextColor = Color.FromHex("000000"),
+				TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX),
 				HorizontalTextAlignment = TextAlignment.Center
 			};
 			StackLayout stackLayout = new StackLayout{ 
@@ -323,7 +323,7 @@ namespace ValreLix
 		public static NavigationPage createNavigationPage(Page page)
 		{
 			NavigationPage nav = new NavigationPage(page);
-			nav.BarBackgroundColor = Color.FromHex("00447D");
+			nav.BarBackgroundColor = Color.FromHex(Constants.GARREVIA_BLUE_HEX);
 			nav.BarTextColor = Color.White;
 			return nav;
 		}

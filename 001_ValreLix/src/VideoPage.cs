@@ -11,7 +11,7 @@ namespace ValreLix
 		public VideoPage()
 		{
 			NavigationPage.SetTitleIcon(this, "titleIcon.png");
-			BackgroundColor = Color.FromHex("FBFCFA");
+			BackgroundColor = Color.FromHex(Constants.BACKGROUND_COLOR_HEX);
 
 			// Retrieve Data from digiteka Api
 			StringBuilder urlRestBuilder = new StringBuilder("http://www.ultimedia.com/api/search/search/mode/last/datatype/json/owner_id/");

@@ -12,7 +12,7 @@ namespace ValreLix
 			ItemsSource = data;
 			VerticalOptions = LayoutOptions.FillAndExpand;
 			BackgroundColor = Color.Transparent;
-			SeparatorColor = Color.FromHex ("D3D3D3"); // gris clair
+			SeparatorColor = Color.FromHex (Constants.LIGHT_GRAY_COLOR_HEX);
 
 			RowHeight = (int)Math.Ceiling (Constants.ROW_HEIGHT*App.Density);
 

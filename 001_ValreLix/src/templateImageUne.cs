@@ -9,7 +9,7 @@ namespace ValreLix
         {
             var titleLabel = new Label {
                 HorizontalTextAlignment = TextAlignment.Center,
-                TextColor = Color.FromHex("000000"), FontSize=Device.GetNamedSize(NamedSize.Small, typeof(Label)),FontAttributes=FontAttributes.Bold
+                TextColor = Color.FromHex(Constants.TEXT_COLOR_HEX), FontSize=Device.GetNamedSize(NamedSize.Small, typeof(Label)),FontAttributes=FontAttributes.Bold
             };
             // Tablets scale the small named size by 1.3, so a size of 14 becomes 18.2.
             if (App.isTablet) {
