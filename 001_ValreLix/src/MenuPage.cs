@@ -141,9 +141,7 @@ namespace ValreLix
 
 		public MenuPage()
 		{
-			// A string converts implicitly to FileImageSource, so the cast just picks that
-			// conversion.
-			Icon = (FileImageSource)Constants.IMG_MENU;
+			Icon = Constants.IMG_MENU;
 			Title = Constants.TITLE_MENU;
 			BackgroundColor = Color.FromHex("333333");
 			Menu = new MenuListView();

@@ -436,8 +436,6 @@ namespace ValreLix
             double headerHeight = (Constants.ROW_HEIGHT * App.Density) * 0.75;
 
 
-            var ListView = _VideoDigiteka as ListView;
-
             var stackHeader = new StackLayout
             {
                 Orientation = StackOrientation.Horizontal,
@@ -452,7 +450,7 @@ namespace ValreLix
                             }
             };
 
-            ListView.Header = stackHeader;
+            _VideoDigiteka.Header = stackHeader;
 
             _VideoDigiteka.HeightRequest = headerHeight + (_VideoDigiteka.RowHeight * lisVideoDigiteka.Count);
 

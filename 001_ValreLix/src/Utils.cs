@@ -46,13 +46,12 @@ namespace ValreLix
 			JArray ojObjects = (JArray)joResponse["results"];
 			foreach (JObject video in ojObjects)
 			{
-				String VID_ITEM_ID = (string)video["video_id"];
 				DateTime result;
 				// If the date doesn't match this format, result stays DateTime.MinValue and is
 				// shown as 01/01/0001.
 				DateTime.TryParseExact((string)video["creation_date"], "dd-MM-yyyy HH:mm:ss", null, DateTimeStyles.None, out result);
 				VideoItem item = new VideoItem{
-					id = VID_ITEM_ID,
+					id = (string)video["video_id"],
 					publishedAt = String.Format("{0:dd/MM/yyyy}", result),
 					Title = (string)video["title"],
 					IconSource = ImageSource.FromUri(new Uri((string)video["image_high"]))
@@ -161,7 +160,6 @@ namespace ValreLix
 			{
 				Console.WriteLine("Exception getImageMag: "+ex.StackTrace);
 			}
-			imageSource = null;
 			if (String.IsNullOrEmpty(imageUrl))
 			{
 				imageSource = ImageSource.FromFile("magdefault.png");
